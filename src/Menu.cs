@@ -159,11 +159,11 @@ public class Menu : MonoBehaviour {
 			
 			
 			case "Exit":
-				Exit.exitScript.ShowExit(true,true);
+				ExitFps1.exitScript.ShowExit();
 			break;
 			
 			case "More":
-				Exit.exitScript.ShowExit(true,false);
+				ExitFps1.exitScript.ShowExit();
 			break;
 			
 			case "GetFreeCoins":

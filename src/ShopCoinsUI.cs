@@ -42,6 +42,10 @@ public class ShopCoinsUI : MonoBehaviour
             // A parent named "item3" yields 3; any non-numeric remainder makes int.Parse throw.
             int index = int.Parse(name.Replace("item", string.Empty));
             int id = index;
+            PaymentTool.PurchaseProduct(id, "pos3", () => {
+                GameR.purchase.PayItem("" + id);
+                ShopCoinsRet();
+            }, () => { });
         }
         else if (btnName.Equals("Close"))
         {

@@ -159,7 +159,7 @@ public class Store : MonoBehaviour
 		  		{
 		  		    case GameState.MENU:
 		                    AdTool.ShowAdAndVideo(AdTool.AdShowType.TableScreenAd01);
-		                    Exit.exitScript.ShowExit(true, true);
+		                    ExitFps1.exitScript.ShowExit();
 		  		        break;
                     case GameState.SHOP://在里面按返回键
 		  		    case GameState.SET:
@@ -169,11 +169,11 @@ public class Store : MonoBehaviour
 		                    // Tab screens delay the ad by 0.5 seconds while the menu shows it at
 		                    // once. Every listed state also opens the exit dialog.
 		                    StartCoroutine_Auto(AdTool.ShowAdAndVideoDelay(AdTool.AdShowType.TableScreenAd01, 0.5f, null, null));
-		                    Exit.exitScript.ShowExit(true, true);
+		                    ExitFps1.exitScript.ShowExit();
 		  		        break;
 		  		    case GameState.LEVEL:
 		                AdTool.ShowAdAndVideo(AdTool.AdShowType.TableScreenAd01);
-		  				Exit.exitScript.ShowExit(true, true);
+		  				ExitFps1.exitScript.ShowExit();
 		  		        break;
 		  		}
 		}
@@ -366,7 +366,7 @@ public class Store : MonoBehaviour
                 if (GameR.gameState == GameState.MAP && Application.platform == RuntimePlatform.Android)
                 {
                     AdTool.ShowAdAndVideo(AdTool.AdShowType.TableScreenAd01);
-                    Exit.exitScript.ShowExit(true, true);
+                    ExitFps1.exitScript.ShowExit();
                 }
                 else
                 {
@@ -732,11 +732,10 @@ public class Store : MonoBehaviour
 
     public void ShopBtnResponse()
     {
-        // This method reads BtnClick.btnName, while the other handlers read btnname.
-        if ("CoinsButton".Equals(BtnClick.btnName))
+        if ("CoinsButton".Equals(BtnClick.btnname))
         {
         }
-        else if ("WatchAdButton".Equals(BtnClick.btnName))
+        else if ("WatchAdButton".Equals(BtnClick.btnname))
         {
             AdTool.ShowAdAndVideo(AdTool.AdShowType.VideoAd02, () =>
             {

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// The menu scene's coins label.
+/// </summary>
+public class CommonUI : MonoBehaviour {
+	public static CommonUI commonUIScript;
+	public UILabel coins;
+
+	void Awake () {
+		commonUIScript = this;
+	}
+
+	public void UpdateCommon () {
+		coins.text = "" + PlayerRManager.player.coins;
+	}
+}

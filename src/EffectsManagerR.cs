@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The play scene's effects holder.
+/// </summary>
+public class EffectsManagerR : MonoBehaviour {
+}
