@@ -11,6 +11,10 @@ public class CommonUI : MonoBehaviour {
 		commonUIScript = this;
 	}
 
+	void Start () {
+		UpdateCommon();
+	}
+
 	public void UpdateCommon () {
 		coins.text = "" + PlayerRManager.player.coins;
 	}
