@@ -46,7 +46,7 @@ public static class Program
 			case "hover":
 				UICamera.hoveredObject = Find(w[1]);
 				UICamera.lastWorldPosition = w.Length > 2 ? new Vector3(F(w[2]), F(w[3]), F(w[4])) : Vector3.zero;
-				UICamera.lastHit = new RaycastHit { point = UICamera.lastWorldPosition, normal = Vector3.up };
+				UICamera.lastHit = new RaycastHit { point = UICamera.lastWorldPosition, normal = w.Length > 5 ? new Vector3(F(w[5]), F(w[6]), F(w[7])) : Vector3.up };
 				break;
 			case "touch": Input.touches.Add(new Touch { phase = TouchPhase.Moved, position = new Vector2(F(w[1]), F(w[2])), deltaPosition = new Vector2(F(w[3]), F(w[4])) }); break;
 			case "mouse":
@@ -59,7 +59,7 @@ public static class Program
 			case "load": Host.LoadScene(w[1]); break;
 			case "show": Show(); return;
 			case "quit": Host.quit = true; return;
-			default: Console.WriteLine("Commands: click NAME|PARENT/NAME, key Escape, slide NAME VALUE, type NAME TEXT, send NAME METHOD [ARG [ARG]], hover NAME|none [X Y Z], touch X Y DX DY, mouse DX DY, platform Android|WindowsEditor, wait SECONDS, load SCENE, show, quit"); return;
+			default: Console.WriteLine("Commands: click NAME|PARENT/NAME, key Escape, slide NAME VALUE, type NAME TEXT, send NAME METHOD [ARG [ARG]], hover NAME|none [X Y Z [NORMAL X Y Z]], touch X Y DX DY, mouse DX DY, platform Android|WindowsEditor, wait SECONDS, load SCENE, show, quit"); return;
 		}
 		Host.Run(0.1f);
 	}

@@ -167,7 +167,7 @@ public static class Scenes
 		Btn("Play", level, Add<LevelS>(level, l => l.levelObj = level), "LevelBtnResponse");
 
 		GameObject exchangeObj = Obj("ExchangeDialog", null, false);
-		Exchange exchange = Add<Exchange>(Obj("Exchange"), e => { e.exchangeObj = exchangeObj; e.input = Label("Code", exchangeObj); });
+		Exchange exchange = Add<Exchange>(Obj("ExchangeUI"), e => { e.exchangeObj = exchangeObj; e.input = Label("Code", exchangeObj); });
 		Btns(exchangeObj, exchange, "ExchangeBtnResponse", "OK", "Exchange");
 		Btn("ExchangeCode", menuObj, exchange, "ShowExchange");
 
@@ -198,7 +198,7 @@ public static class Scenes
 		Add<ShowMessage>(Obj("ShowMessage"), m => { m.msgPanel = msgPanel; m.guiText = Label("Message", msgPanel); m.ta = new[] { Add<TweenAlpha>(msgPanel) }; });
 
 		GameObject exitObj = Obj("ExitDialog", null, false);
-		ExitFps1 exit = Add<ExitFps1>(Obj("Exit"), e => e.exitFps1 = exitObj);
+		ExitFps1 exit = Add<ExitFps1>(Obj("ExitFps1"), e => e.exitFps1 = exitObj);
 		Label("ExitText", exitObj, "Quit the game?");
 		Btns(exitObj, exit, "OnClick", "Close", "Rate", "Exit");
 
