@@ -12,7 +12,7 @@ public static class Play
 
 	static Play()
 	{
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-playerprefs.txt");
+		PlayerPrefs.path = Path.Combine(AppContext.BaseDirectory, "test-playerprefs.txt");
 		Scenes.Register();
 	}
 
