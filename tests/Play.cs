@@ -26,6 +26,7 @@ public static class Play
 		GameR.IsFirstStart = true;
 		GameR.bSound = true;
 		GameR.sensitivityValue = 1f;
+		GameR.smoothSpeed = 0.35f;
 		Menu.bStarted = false;
 		GangsterManagerS.curSelectLevel = -1;
 		PaymentTool.paid = false;
