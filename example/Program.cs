@@ -28,6 +28,11 @@ public static class Program
 		return Host.Objects.LastOrDefault(o => o.activeInHierarchy && (o.name == path || o.transform.parent && o.transform.parent.name + "/" + o.name == path));
 	}
 
+	static GameObject Get(string path)
+	{
+		return Find(path) ?? throw new ArgumentException("nothing shown is named " + path);
+	}
+
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	public static void Command(string[] w)
@@ -35,13 +40,13 @@ public static class Program
 		if (w.Length == 0) return;
 		switch (w[0])
 		{
-			case "click": Find(w[1]).SendMessage("OnClick"); break;
+			case "click": Get(w[1]).SendMessage("OnClick"); break;
 			case "key": Input.keysDown.Add(Enum.Parse<KeyCode>(w[1])); break;
-			case "slide": Find(w[1]).GetComponent<UISlider>().value = F(w[2]); break;
-			case "type": Find(w[1]).GetComponent<UILabel>().text = string.Join(" ", w.Skip(2)); break;
+			case "slide": Get(w[1]).GetComponent<UISlider>().value = F(w[2]); break;
+			case "type": Get(w[1]).GetComponent<UILabel>().text = string.Join(" ", w.Skip(2)); break;
 			case "send":
 				object arg = w.Length == 4 ? (object)(bool.TryParse(w[3], out bool b) ? b : F(w[3])) : w.Length == 5 ? new Vector2(F(w[3]), F(w[4])) : null;
-				Find(w[1]).SendMessage(w[2], arg);
+				Get(w[1]).SendMessage(w[2], arg);
 				break;
 			case "hover":
 				UICamera.hoveredObject = Find(w[1]);

@@ -161,6 +161,7 @@ public static class Scenes
 		menu.BigGiftPacksBtn4 = Btn("BigGiftPacksBtn4", menuObj, menu, "MenuBtnResponse");
 
 		GameObject loading = Label("Loading", null, "Loading...").gameObject;
+		loading.SetActive(false);
 		Add<Loading>(loading, l => l.loadingObj = loading);
 
 		GameObject level = Obj("LevelScreen", null, false);
