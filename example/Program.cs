@@ -84,6 +84,10 @@ public static class Program
 			if (o.GetComponent<UISlider>() is UISlider s) Console.WriteLine("  " + o.name + " slider: " + s.value.ToString("0.00"));
 			if (o.tag == "Player") Console.WriteLine("  Player at " + o.transform.position + ", turned " + o.transform.eulerAngles);
 			if (o.transform.parent && o.transform.parent.GetComponent<ArmR>()) Console.WriteLine("  in hand: " + o.name);
+			if (o.GetComponent<InvEquipment>() is InvEquipment e)
+				Console.WriteLine("  equipped: " + string.Join(", ", Enum.GetValues<InvBaseItem.Slot>().Select(e.GetItem).Where(i => i != null).Select(i => i.baseItem.name + " level " + i.itemLevel + " " + i.quality)));
+			if (o.GetComponent<SpinWithMouse>() || o.GetComponent<UIDragDropItem>() || o.transform.parent && o.transform.parent.GetComponent<ExampleDragDropSurface>())
+				Console.WriteLine("  " + o.name + " at " + o.transform.position + ", turned " + o.transform.eulerAngles);
 		}
 		Console.WriteLine("  buttons: " + string.Join(", ", Host.Objects.Where(o => o.activeInHierarchy && o.GetComponent<BtnClick>()).Select(o => o.name).Distinct()));
 	}
