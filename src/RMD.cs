@@ -1,11 +1,11 @@
 using LitJson;
 
 /// <summary>
-/// A server reply: rc (0 is success), msg and the data object.
+/// A server reply: rc (0 is success; -1 while no reply was parsed), msg and the data object.
 /// </summary>
 public class RMD
 {
-	public int rc;
+	public int rc = -1;
 	public string msg;
 	public JsonData data;
 
