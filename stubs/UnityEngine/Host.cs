@@ -113,12 +113,13 @@ namespace UnityEngine
 			co.done = true;
 		}
 
-		/// <summary>Runs frames for that many seconds of game time, then goes on while web replies are still coming.</summary>
+		/// <summary>Runs frames for that many seconds of game time, then goes on while web replies are still coming, and a little after.</summary>
 		public static void Run(float seconds)
 		{
 			for (float t = 0; t < seconds && !quit; t += step) Frame();
+			if (WWW.pending == 0) return;
 			for (DateTime end = DateTime.Now.AddSeconds(10); WWW.pending > 0 && DateTime.Now < end && !quit; Thread.Sleep(10)) Frame();
-			Frame();
+			for (int i = 0; i < 5; i++) Frame();
 		}
 	}
 
