@@ -51,7 +51,7 @@ public static class Program
 			case "hover":
 				UICamera.hoveredObject = Find(w[1]);
 				UICamera.lastWorldPosition = w.Length > 2 ? new Vector3(F(w[2]), F(w[3]), F(w[4])) : Vector3.zero;
-				UICamera.lastHit = new RaycastHit { point = UICamera.lastWorldPosition, normal = w.Length > 5 ? new Vector3(F(w[5]), F(w[6]), F(w[7])) : Vector3.up };
+				UICamera.lastHit = new RaycastHit { normal = w.Length > 5 ? new Vector3(F(w[5]), F(w[6]), F(w[7])) : Vector3.up };
 				break;
 			case "touch": Input.touches.Add(new Touch { phase = TouchPhase.Moved, position = new Vector2(F(w[1]), F(w[2])), deltaPosition = new Vector2(F(w[3]), F(w[4])) }); break;
 			case "mouse":

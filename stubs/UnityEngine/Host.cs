@@ -68,7 +68,7 @@ namespace UnityEngine
 			return false;
 		}
 
-		static bool Live(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
+		static bool Live(MonoBehaviour b) { return b && b.gameObject.activeInHierarchy; }
 
 		/// <summary>One frame: time moves, Start/FixedUpdate/Update run, due Invokes fire, coroutines step, a requested level loads.</summary>
 		public static void Frame()
@@ -79,7 +79,7 @@ namespace UnityEngine
 				if (!b.started && Live(b)) { b.started = true; Send(b, "Start", null); }
 			foreach (MonoBehaviour b in behaviours) if (b.started && Live(b)) Send(b, "FixedUpdate", null);
 			foreach (MonoBehaviour b in behaviours) if (b.started && Live(b)) Send(b, "Update", null);
-			foreach (Call call in invokes.Where(i => i.due <= Time.time).ToList())
+			foreach (Call call in invokes.Where(i => i.due <= Time.time + step / 2).ToList())
 			{
 				invokes.Remove(call);
 				if (call.owner) Send(call.owner, call.method, null);
@@ -94,7 +94,6 @@ namespace UnityEngine
 				pendingLoad = null;
 				LoadScene(name);
 				pendingOp.isDone = true;
-				pendingOp.progress = 1f;
 			}
 			Input.Clear();
 		}
@@ -117,9 +116,9 @@ namespace UnityEngine
 		public static void Run(float seconds)
 		{
 			for (float t = 0; t < seconds && !quit; t += step) Frame();
-			if (WWW.pending == 0) return;
+			int after = WWW.pending > 0 ? 5 : 1;
 			for (DateTime end = DateTime.Now.AddSeconds(10); WWW.pending > 0 && DateTime.Now < end && !quit; Thread.Sleep(10)) Frame();
-			for (int i = 0; i < 5; i++) Frame();
+			for (; after > 0; after--) Frame();
 		}
 	}
 
@@ -132,7 +131,7 @@ namespace UnityEngine
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public struct Touch
 	{
@@ -168,10 +167,9 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 800;
-		public static int height = 480;
 	}
 
-	public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer, WindowsPlayer }
+	public enum RuntimePlatform { WindowsEditor, Android }
 
 	public static class Application
 	{
@@ -191,14 +189,12 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get; internal set; }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
-		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 	}
 
 	/// <summary>Saved values, kept in a file (playerprefs.txt beside the program unless path is set) so they survive a restart.</summary>
@@ -229,12 +225,9 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static int GetInt(string key, int defaultValue = 0) { return HasKey(key) ? int.Parse(values[key]) : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { return HasKey(key) ? float.Parse(values[key], System.Globalization.CultureInfo.InvariantCulture) : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { return HasKey(key) ? values[key] : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static void Save() { }
 
 		public static void DeleteAll()
 		{

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
-	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
+	public enum WrapMode { Default, Loop, PingPong }
 
 	public class AudioClip : Object
 	{
@@ -104,7 +104,6 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point;
 		public Vector3 normal;
 	}
 
