@@ -61,8 +61,7 @@ namespace UnityEngine
 				MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
 					.Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderByDescending(x => x.GetParameters().Length).FirstOrDefault();
 				if (m == null) continue;
-				object result = m.Invoke(c, m.GetParameters().Length == 1 ? new[] { arg } : null);
-				if (result is IEnumerator routine) ((MonoBehaviour)c).StartCoroutine(routine);
+				m.Invoke(c, m.GetParameters().Length == 1 ? new[] { arg } : null);
 				return true;
 			}
 			return false;
@@ -100,16 +99,9 @@ namespace UnityEngine
 
 		internal static void Step(Coroutine co)
 		{
-			while (co.stack.Count > 0)
-			{
-				IEnumerator top = co.stack.Peek();
-				object wait = top.Current;
-				if (wait is WWW www && !www.isDone || wait is AsyncOperation op && !op.isDone || wait is Coroutine c && !c.done) return;
-				if (!top.MoveNext()) { co.stack.Pop(); continue; }
-				if (top.Current is IEnumerator inner) { co.stack.Push(inner); continue; }
-				return;
-			}
-			co.done = true;
+			object wait = co.routine.Current;
+			if (wait is WWW www && !www.isDone || wait is AsyncOperation op && !op.isDone) return;
+			co.done = !co.routine.MoveNext();
 		}
 
 		/// <summary>Runs frames for that many seconds of game time, then goes on while web replies are still coming, and a little after.</summary>

@@ -84,7 +84,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -150,7 +149,6 @@ namespace UnityEngine
 		internal virtual void Cloned() { }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
@@ -169,8 +167,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var co = new Coroutine { owner = this };
-			co.stack.Push(routine);
+			var co = new Coroutine { owner = this, routine = routine };
 			Host.Step(co);
 			Host.coroutines.Add(co);
 			return co;
@@ -184,7 +181,7 @@ namespace UnityEngine
 	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal bool done;
 	}
 
