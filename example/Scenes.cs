@@ -60,14 +60,14 @@ public static class Scenes
 		Add<GameSoundManager>(game);
 
 		GameObject commonObj = Obj("CommonUI");
-		Add<CommonUI>(commonObj, c => c.coins = Label("Coins", commonObj));
+		UILabel coins = Add<CommonUI>(commonObj, c => c.coins = Label("Coins", commonObj)).coins;
 
 		// The store comes before the menu: its Start must run first, since the menu's Start opens it.
 		Store store = Add<Store>(Obj("Store"));
 		GameObject ui = Obj("StoreUI");
 		store.storeObj = ui;
 		store.bgObj = Obj("StoreBg");
-		store.coins = Label("StoreCoins", ui);
+		store.coins = coins;
 		store.medical = Label("Medical", ui);
 		store.loading = Label("LoadingOverlay", null, "Loading the map...").gameObject;
 		store.loading.SetActive(false);
@@ -172,15 +172,7 @@ public static class Scenes
 		Btns(exchangeObj, exchange, "ExchangeBtnResponse", "OK", "Exchange");
 		Btn("ExchangeCode", menuObj, exchange, "ShowExchange");
 
-		GameObject coinShop = Obj("CoinShop", null, false);
-		ShopCoinsUI shopCoins = Add<ShopCoinsUI>(Obj("ShopCoinsUI"), s => s.shopCoinsUI = coinShop);
-		for (int i = 1; i <= 6; i++) Btn("buy", Obj("item" + i, coinShop), shopCoins, "ShopCoinsBtnResponse");
-		Btn("Close", coinShop, shopCoins, "ShopCoinsBtnResponse");
-		Btn("AddCoins", commonObj, shopCoins, "ShowShopCoins");
-
-		GameObject gift = Label("NewPlayerGift", null, "New player gift!").gameObject;
-		gift.SetActive(false);
-		Add<NewPGiftUI>(gift, g => g.giftObj = gift);
+		CoinShop(commonObj);
 
 		GameObject gifts = Obj("GiftOffers");
 		BuyBigGiftPacks packs = Add<BuyBigGiftPacks>(gifts, b => b.awards = new GameObject[3]);
@@ -213,6 +205,20 @@ public static class Scenes
 		Add<ExampleDragDropItem>(Obj("DragItem"), d => d.prefab = placed);
 		Add<ExampleDragDropSurface>(Obj("Surface"), s => s.rotatePlacedObject = true);
 		Add<SpinWithMouse>(Obj("Spinner"));
+	}
+
+	/// <summary>The coin shop, opened by an AddCoins button on the given coins bar, and the new player's gift that its Close shows.</summary>
+	static void CoinShop(GameObject bar)
+	{
+		GameObject coinShop = Obj("CoinShop", null, false);
+		ShopCoinsUI shopCoins = Add<ShopCoinsUI>(Obj("ShopCoinsUI"), s => s.shopCoinsUI = coinShop);
+		for (int i = 1; i <= 6; i++) Btn("buy", Obj("item" + i, coinShop), shopCoins, "ShopCoinsBtnResponse");
+		Btn("Close", coinShop, shopCoins, "ShopCoinsBtnResponse");
+		Btn("AddCoins", bar, shopCoins, "ShowShopCoins");
+
+		GameObject gift = Label("NewPlayerGift", null, "New player gift!").gameObject;
+		gift.SetActive(false);
+		Btn("Close", gift, Add<NewPGiftUI>(gift, g => g.giftObj = gift), "GiftBtnResponse");
 	}
 
 	static readonly string[] weaponModels = { "v_pistol", "v_spas12ex2_2", "v_rifle", "v_sniper", "v_sfgun", "v_m249", "v_battle", "v_heavy", "v_grenade" };
@@ -254,5 +260,6 @@ public static class Scenes
 		Add<GameSoundManagerPlay>(Obj("Ambience"));
 		GameObject playUI = Obj("PlayUI");
 		Add<PlayUI>(playUI, p => p.coins = Label("PlayCoins", playUI));
+		CoinShop(playUI);
 	}
 }

@@ -14,4 +14,9 @@ public class NewPGiftUI : MonoBehaviour {
 	public void ShowNewPGiftUI (bool bShow) {
 		giftObj.SetActive(bShow);
 	}
+
+	/// <summary>The panel's Close button.</summary>
+	public void GiftBtnResponse () {
+		ShowNewPGiftUI(false);
+	}
 }

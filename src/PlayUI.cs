@@ -11,6 +11,10 @@ public class PlayUI : MonoBehaviour {
 		playUIScript = this;
 	}
 
+	void Start () {
+		updatePlayData();
+	}
+
 	public void updatePlayData () {
 		coins.text = "" + PlayerRManager.player.coins;
 	}

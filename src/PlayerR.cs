@@ -32,6 +32,9 @@ public class PlayerR
 	{
 		this.coins = coins;
 		PlayerPrefs.SetInt("coins", coins);
+		// Every coins label on screen follows: the menu scene's (shared with the store) and the play scene's.
+		if (CommonUI.commonUIScript) CommonUI.commonUIScript.UpdateCommon();
+		if (PlayUI.playUIScript) PlayUI.playUIScript.updatePlayData();
 	}
 
 	public void setDefLevel(int deflevel)

@@ -21,13 +21,12 @@ public class PropR
 		return count;
 	}
 
+	/// <summary>Saves the count and refreshes the store's labels, so the kits label follows every change; the
+	/// flag, which ShopUI's bundles pass as false, changes nothing.</summary>
 	public void setCount(int count, bool refresh = true)
 	{
 		this.count = count;
 		PlayerPrefs.SetInt(key, count);
-		if (refresh)
-		{
-			if (Store.storeScript) Store.storeScript.UpdateStore();
-		}
+		if (Store.storeScript) Store.storeScript.UpdateStore();
 	}
 }

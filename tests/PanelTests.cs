@@ -76,18 +76,26 @@ public class PanelTests
 	}
 
 	[Fact]
-	public void CoinShopBuysOnlyWhenPaidAndCloseRestoresTheState()
+	public void CoinShopBuysOnlyWhenPaidCloseRestoresTheStateInMenuAndPlayAndCoinLabelsFollow()
 	{
 		Start();
-		Play.Do("click AddCoins", "click item1/buy");
+		Play.Do("click StoreUI/GetFreeCoins", "click AddCoins", "click item1/buy");
 		Assert.Equal(GameState.SHOPCOINS, GameR.gameState);
 		Assert.Contains("purchase: product 1 at pos3, unpaid", Play.log.ToString());
 		PaymentTool.paid = true;
 		Play.Do("click item3/buy");
-		Assert.Equal("7000", Play.Text("Coins"));
+		Assert.Equal("7500", Play.Text("Coins"));
 		Play.Do("click CoinShop/Close");
 		Assert.Equal(GameState.MAP, GameR.gameState);
 		Assert.False(Play.Shown("CoinShop"));
+		Play.Do("click NewPlayerGift/Close", "click Close", "click Shop", "click buy4");
+		Assert.False(Play.Shown("NewPlayerGift"));
+		Assert.Equal("2500 5", Play.Text("Coins") + " " + Play.Text("Medical"));
+		Play.Do("click TabMap", "click Map4", "click LevelScreen/Play", "wait 3");
+		Assert.Equal("2500", Play.Text("PlayCoins"));
+		Play.Do("click AddCoins", "click item3/buy", "click CoinShop/Close");
+		Assert.Equal("8500", Play.Text("PlayCoins"));
+		Assert.Equal(GameState.PLAY, GameR.gameState);
 		Assert.True(Play.Shown("NewPlayerGift"));
 	}
 

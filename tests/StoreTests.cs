@@ -80,7 +80,7 @@ public class StoreTests
 		Play.Do("click Add", "click Add", "click Reduce");
 		Assert.Equal("2 100", Texts("MedicalCount", "MedicalPrice"));
 		Play.Do("click BuyM", "click Upgrade");
-		Assert.Equal("2 100", Texts("Medical", "StoreCoins"));
+		Assert.Equal("2 100", Texts("Medical", "Coins"));
 		Assert.Equal("Defense:2 Upgrade to defense 3\nneeds 1500 coins", Texts("DefensePoint", "UpgradeNeed"));
 		Play.Do("click Upgrade", "click FreeBuyM");
 		Assert.Equal(2, PlayerRManager.player.deflevel);
@@ -168,7 +168,7 @@ public class StoreTests
 		GameR.weaponManager = null;
 		Host.LoadScene("menu");
 		Host.Run(0.5f);
-		Assert.Equal("350", Play.Text("StoreCoins"));
+		Assert.Equal("350", Play.Text("Coins"));
 		Assert.Equal((true, 1, 10), (Gun(1).active, PlayerRManager.player.curSelectedGun, Gun(1).clips));
 		Assert.Equal((1, 2), (Props.curSelectedArmor, PlayerRManager.player.deflevel));
 		Assert.Equal((11, 10), (Props.getMedical().count, Props.getGrenade(1).count));
