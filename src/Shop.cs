@@ -69,7 +69,8 @@ public class Shop
             if (ncount > 0)
             {
                 PlayerRManager.player.setCoins(hasCoins - ncount * price);
-                CommonUI.commonUIScript.UpdateCommon();
+                if (CommonUI.commonUIScript)
+                    CommonUI.commonUIScript.UpdateCommon();
                 return ncount;
             }
             else

@@ -54,7 +54,7 @@ public class SmoothMouseLook : MonoBehaviour {
 	/// The editor uses the mouse, and devices handle each touch in turn. With no touch, clamping
 	/// and smoothing still run.
 	/// </summary>
-	void FixedUpdate (){
+	void Update (){
 		if(Application.platform == RuntimePlatform.WindowsEditor){
 			UpdateSmoothMouseLook(0);
 		} else if(Input.touchCount == 0) {	
