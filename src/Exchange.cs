@@ -21,13 +21,13 @@ public class Exchange : MonoBehaviour {
 
 	public void ExchangeBtnResponse()
 	{
-		string e=BtnClick.btnname;
-		if("OK".Equals(e))
+		string btnName=BtnClick.btnname;
+		if("OK".Equals(btnName))
 		{
 			exchangeObj.SetActive(false);
 			GameR.SetGameState(preState);
 		}
-		else if("Exchange".Equals(e))
+		else if("Exchange".Equals(btnName))
 		{
 			// ExchangeCodeHttpRet is named here as a string, so a rename must update it.
 			StartCoroutine(GameR.gameManagerInterface.exchangeGood(input.text,2,gameObject,"ExchangeCodeHttpRet"));

@@ -53,7 +53,7 @@ public class GameManagerInterface
 				hashTable.Add ("init", init + "");
 				hashTable.Add ("himg", himg + ""); 
 				hashTable.Add ("name", name);  
-				hashTable.Add ("data", U3dCallAndroid.a);
+				hashTable.Add ("data", U3dCallAndroid.deviceData);
 				
 				// The body is a JSON object of string values; numbers are sent as text, e.g. gid 3
 				// becomes "3".

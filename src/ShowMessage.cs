@@ -19,7 +19,7 @@ public class ShowMessage : MonoBehaviour {
 	}
 	public void showMsg(string msg){//无颜色
 		UnityEngine.Debug.Log (msg);
-        // Repeats of the message still on screen are ignored until jjkk clears oldMsg.
+        // Repeats of the message still on screen are ignored until ClearOldMsg clears oldMsg.
         if (msg.Equals(oldMsg))
         {
             UnityEngine.Debug.LogWarning("wwww");
@@ -47,11 +47,11 @@ public class ShowMessage : MonoBehaviour {
 			ta[i].duration=1f;
 			ta[i].PlayReverse();
 		}
-		Invoke("jjkk",1.1f);
+		Invoke("ClearOldMsg",1.1f);
 	}
     string oldMsg;
 
-    public void jjkk()
+    public void ClearOldMsg()
     {
         oldMsg = string.Empty;
     }

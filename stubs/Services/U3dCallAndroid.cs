@@ -4,7 +4,7 @@ using UnityEngine;
 public class U3dCallAndroid
 {
 	// Device data sent at login: this machine's name.
-	public static string a = System.Environment.MachineName;
+	public static string deviceData = System.Environment.MachineName;
 
 	public static void rateGame () { Debug.Log("device: rate the game"); }
 	public static void OpenExitDialog () { Debug.Log("device: exit dialog"); }
