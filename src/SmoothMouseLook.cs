@@ -34,7 +34,7 @@ public class SmoothMouseLook : MonoBehaviour {
 		GameR.gameManager.SetPlayerPosition();//Set Player Position
 	}
 	
-	float xSS;
+	float screenScale;
 	void Start () {
 		smoothMouseLook=this;
 		sensitivity=GameR.sensitivityValue;
@@ -46,8 +46,8 @@ public class SmoothMouseLook : MonoBehaviour {
 		originalRotation = myTransform.localRotation;
 		sensitivityAmt = sensitivity;
 		
-		// Scales touch deltas to an 800-pixel-wide reference; on a 1600-pixel screen xSS is 0.5.
-		xSS = 800 / (float)Screen.width;
+		// Scales touch deltas to an 800-pixel-wide reference; on a 1600-pixel screen screenScale is 0.5.
+		screenScale = 800 / (float)Screen.width;
 	}
 	
 	/// <summary>
@@ -61,7 +61,6 @@ public class SmoothMouseLook : MonoBehaviour {
 			UpdateSmoothMouseLook(0);
 		}else{
 			for(int i = 0; i < Input.touchCount; ++i){
-				Touch touch=Input.GetTouch(i);
 				UpdateSmoothMouseLook(i);
 			}
 		}
@@ -84,11 +83,11 @@ public class SmoothMouseLook : MonoBehaviour {
             }
             // Turn per pixel grows with field of view: fov 60, sensitivity 1 and an 800-pixel
             // screen give about 1 degree.
-            float ff = xSS * Camera.mainCamera.fov * 0.0167f * GameR.sensitivityValue;
-            float xx = -yPos * ff;
-            float yy = xPos * ff;
-            transform.Rotate(xx, 0, 0);
-            transform.Rotate(0, yy, 0);
+            float turnPerPixel = screenScale * Camera.mainCamera.fov * 0.0167f * GameR.sensitivityValue;
+            float pitch = -yPos * turnPerPixel;
+            float yaw = xPos * turnPerPixel;
+            transform.Rotate(pitch, 0, 0);
+            transform.Rotate(0, yaw, 0);
             Vector3 ea = transform.eulerAngles;
             // Zeroing z stops roll from building up across the two Rotate calls.
             ea.z = 0f;
