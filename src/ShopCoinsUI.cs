@@ -40,8 +40,7 @@ public class ShopCoinsUI : MonoBehaviour
         {
             string name = UIButton.current.transform.parent.name;
             // A parent named "item3" yields 3; any non-numeric remainder makes int.Parse throw.
-            int index = int.Parse(name.Replace("item", string.Empty));
-            int id = index;
+            int id = int.Parse(name.Replace("item", string.Empty));
             PaymentTool.PurchaseProduct(id, "pos3", () => {
                 GameR.purchase.PayItem("" + id);
                 ShopCoinsRet();

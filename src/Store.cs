@@ -297,13 +297,13 @@ public class Store : MonoBehaviour
                     ShowDefense(true);
                     getFreeCoinsObj.SetActive(true);
                     signBtn.SetActive(false);
-                    ShowRandomBtn(); ;
+                    ShowRandomBtn();
                     break;
                 case GameState.SET:
                     ShowSet(true);
                     getFreeCoinsObj.SetActive(true);
                     signBtn.SetActive(false);
-                    ShowRandomBtn(); ;
+                    ShowRandomBtn();
                     break;
             }
             storeObj.SetActive(true);
@@ -381,16 +381,16 @@ public class Store : MonoBehaviour
                 break;
             case "ACHV":
                 // Sends the highest level among the four modes as the achievement progress.
-                int temp = 0;
+                int bestLevel = 0;
                 for (int i = 0; i < 4; i++)
                 {
                     int mapLevel = GameR.modeManager.getSniperModeLevel(i);
-                    if (temp < mapLevel)
+                    if (bestLevel < mapLevel)
                     {
-                        temp = mapLevel;
+                        bestLevel = mapLevel;
                     }
                 }
-                U3dCallAndroid.ShowAchievementsRequested(temp);
+                U3dCallAndroid.ShowAchievementsRequested(bestLevel);
                 break;
             case "Game1":
                 U3dCallAndroid.OpenDownload("com.example.game");
@@ -781,11 +781,11 @@ public class Store : MonoBehaviour
                 ShowDefense(true);
                 break;
             case "Reduce":
-                int indexT = int.Parse(medicalCount.text);
+                int kitCount = int.Parse(medicalCount.text);
                 // The kit count never drops below 1.
-                if (indexT > 1)
+                if (kitCount > 1)
                 {
-                    medicalCount.text = "" + (indexT - 1);
+                    medicalCount.text = "" + (kitCount - 1);
                     ShowDefense(true);
                 }
                 break;
@@ -841,13 +841,11 @@ public class Store : MonoBehaviour
             // Maps the stored sensitivity back onto the 0..1 slider: slider = value * 0.5 - 0.1,
             // e.g. 1.0 becomes 0.4. Values below 0.2 or above 2.2 fall outside the slider range.
             sensitivity.value = (GameR.sensitivityValue * 0.5f - 0.1f);
-            string tempF = string.Format("{0:F}", GameR.sensitivityValue);
-            sensitivityV.text = "" + tempF;
+            sensitivityV.text = string.Format("{0:F}", GameR.sensitivityValue);
 
             // Same mapping as the sensitivity slider; must stay the inverse of OnSSliderChange2.
             smoothSpeedSlider.value = (GameR.smoothSpeed * 0.5f - 0.1f);
-            string tempF02 = string.Format("{0:F}", GameR.smoothSpeed);
-            smoothSpeedLabel.text = "" + tempF02;
+            smoothSpeedLabel.text = string.Format("{0:F}", GameR.smoothSpeed);
             set.SetActive(true);
         }
         else
