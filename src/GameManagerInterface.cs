@@ -30,14 +30,6 @@ public class GameManagerInterface
 				ret = -1;
 		}
 
-		private void Reset2 ()
-		{
-				good_id = null;
-				usersArray = new ArrayList ();
-				rankUsersArray = new ArrayList ();
-				ret = -1;
-		}
-
 		// 根据设备号登录
 		public IEnumerator loginByDevNo (int gid, string devn, int init, int himg, string name,
 				GameObject go, string method)
@@ -45,7 +37,7 @@ public class GameManagerInterface
 				Debug.Log("devn:"+devn);
 				// Clears results from any earlier request so callers never read stale values if
 				// this one fails.
-				Reset2 ();
+				Reset ();
 				Hashtable hashTable = new Hashtable ();  
 				hashTable.Add ("gid", gid + "");  
 				hashTable.Add ("devn", devn);  
